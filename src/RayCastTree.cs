@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class RayCastTree : MonoBehaviour
+{
+	private TreeController treeScript;
+	public Transform cam;
+
+	// Update is called once per frame
+	public virtual void  Update ()
+	{
+		bool Testd = true;
+		Ray ray = new Ray(cam.position, cam.forward);
+		RaycastHit mhit;
+		// The ray goes at most 10 units along the camera's forward axis.
+		if(Physics.Raycast(ray, out mhit, 10))
+		{
+			if(mhit.collider.gameObject.tag=="Tree" && Personnage.UseAxe==Testd)
+			{
+				// The controller comes from the object found by the hit tree's name, so tree names
+				// are expected to be unique.
+				treeScript = (TreeController) GameObject.Find(mhit.collider.gameObject.name).GetComponent(typeof(TreeController));
+				// One health point per click, only while aiming at a tree with the axe.
+				if(Input.GetMouseButtonDown(0))
+					treeScript.treeHealth = treeScript.treeHealth - 1;
+					
+			}
+		}
+	}
+	public virtual void  Main (){}
+}
