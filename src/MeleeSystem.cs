@@ -9,6 +9,8 @@ public class MeleeSystem : MonoBehaviour
 
 	public virtual void  Update ()
 	{
+		if(Input.GetMouseButtonDown(0))
+			AttackDammage();
 	}
 	public virtual void  AttackDammage ()
 	{
@@ -16,10 +18,10 @@ public class MeleeSystem : MonoBehaviour
 		if(Physics.Raycast(transform.position, transform.TransformDirection (Vector3.forward), out hit)){
 			Distance = hit.distance;
 			// Hits at or beyond MaxDistance (1.5 units) do nothing; nearer targets without an
-			// ApplyDammage receiver are ignored.
+			// ApplyDamage receiver are ignored.
 			if(Distance >= MaxDistance)
 				return;
-			hit.transform.SendMessage("ApplyDammage",TheDammage,SendMessageOptions.DontRequireReceiver);}
+			hit.transform.SendMessage("ApplyDamage",TheDammage,SendMessageOptions.DontRequireReceiver);}
 	}
 	public virtual void  Main (){}
 }

@@ -13,6 +13,21 @@ public class cinematics : MonoBehaviour {
 
 	}
 
+	public void Update () {
+		if(cinematic1 == 1 && !cameraCinematic1.activeSelf){
+			Play(true);
+			StartCoroutine(wait());
+		}
+		if(cinematic1 == 2 && cameraCinematic1.activeSelf)
+			Play(false);
+	}
+
+	void Play (bool cinematic) {
+		cameraCinematic1.SetActive(cinematic);
+		scriptHeros.SetActive(!cinematic);
+		scriptMainCamera.SetActive(!cinematic);
+	}
+
 	/// <summary>
 	/// After 8.48 seconds, sets the shared cinematic1 flag to 2.
 	/// </summary>
