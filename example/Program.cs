@@ -69,7 +69,7 @@ public static class Program
 		}
 	}
 
-	static GameObject Named(string name) => Engine.objects.Find(o => o.name == name);
+	static GameObject Named(string name) => Engine.objects.FindLast(o => o.name == name);
 
 	static void Frames(int count, List<string> keys = null)
 	{
@@ -94,6 +94,11 @@ public static class Program
 	static void Inspect(string name)
 	{
 		var target = Named(name);
+		if(target == null)
+		{
+			Console.WriteLine(name + ": gone");
+			return;
+		}
 		Console.WriteLine($"{name}: position {target.transform.position}, rotation {target.transform.rotation}, activeSelf {target.activeSelf}");
 		foreach(var behaviour in target.components.OfType<MonoBehaviour>())
 			foreach(var info in behaviour.GetType().GetFields())

@@ -29,5 +29,7 @@ static class Game
 			Program.Run(line);
 	}
 
+	public static int Count(string name) => Engine.objects.FindAll(o => o.name == name && o.activeSelf).Count;
+
 	public static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 }
