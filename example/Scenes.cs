@@ -19,8 +19,9 @@ public static class Scenes
 
 	static menu Entry(string name)
 	{
-		Add<GUIText>(Make(name, 0, 0)).text = name;
-		return Add<menu>(GameObject.Find(name));
+		var entry = Make(name, 0, 0);
+		Add<GUIText>(entry).text = name;
+		return Add<menu>(entry);
 	}
 
 	static void Niveau1()
@@ -41,11 +42,12 @@ public static class Scenes
 		personnage.posHache = Empty("posHache", 0.4f, 0.8f, cam).transform;
 		personnage.posCanon = Empty("posCanon", 0.3f, 1, cam).transform;
 		personnage.minimap = Add<Camera>(Empty("Minimap", 0, 0));
-		personnage.bullet = Prefab("bullet").transform;
-		personnage.bullet.gameObject.tag = "bullet";
-		Add<Collider>(personnage.bullet.gameObject).size = new Vector3(0.2f, 0.2f, 0.2f);
-		Add<Rigidbody>(personnage.bullet.gameObject);
-		Add<bullet>(personnage.bullet.gameObject);
+		var balle = Prefab("bullet");
+		balle.tag = "bullet";
+		Add<Collider>(balle).size = new Vector3(0.2f, 0.2f, 0.2f);
+		Add<Rigidbody>(balle);
+		Add<bullet>(balle);
+		personnage.bullet = balle.transform;
 		Add<at>(heros).info = personnage;
 		Add<inventory>(heros).cam = cam.transform;
 		Add<crafting>(heros).craft = new[] { "Wood", "Rock", "Shroom", "Coco" }.Select(resource => Prefab(resource + " craft")).ToArray();
@@ -79,8 +81,9 @@ public static class Scenes
 		Add<enemy>(Make("monstre", 0, 12));
 
 		// Right: a tree, then the cinematic's trigger.
-		Make("arbre", 3, 0).tag = "Tree";
-		Add<TreeController>(GameObject.Find("arbre")).treeHealth = 3;
+		var arbre = Make("arbre", 3, 0);
+		arbre.tag = "Tree";
+		Add<TreeController>(arbre).treeHealth = 3;
 		Make("Trigger1", 6, 0, null, true);
 		var cinematic = Add<cinematics>(Empty("cinematics", 0, 0));
 		cinematic.scriptHeros = heros;
