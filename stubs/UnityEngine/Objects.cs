@@ -78,7 +78,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		public string tag => gameObject.tag;
 		public Rigidbody rigidbody => gameObject.GetComponent<Rigidbody>();
 		public Camera camera => gameObject.GetComponent<Camera>();
 		public GUIText guiText => gameObject.GetComponent<GUIText>();
