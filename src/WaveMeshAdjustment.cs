@@ -15,10 +15,10 @@ public class WaveMeshAdjustment : MonoBehaviour
         var vertices = mesh.vertices;
 
         // Vertices are handled in pairs (index-1, index), and only the first of each pair is
-        // moved. An even-length array skips its last pair.
+        // moved.
         int index = 1;
         RaycastHit hit = new RaycastHit();
-        while (index < vertices.Length-1)
+        while (index < vertices.Length)
         {
             var dir = vertices[index-1]-vertices[index];
             // A zero direction would make a degenerate ray, so that pair is skipped.

@@ -48,6 +48,9 @@ public class at : MonoBehaviour
                 GameObject.Find("Main Camera").GetComponent<rotationHorizontal>().enabled = true;
                 GameObject.Find("Main Camera").GetComponent<rotationVertical>().enabled = true;
                 demande_save = false;
+                Time.fixedDeltaTime = 0.02f;
+                Screen.showCursor = false;
+                Screen.lockCursor = true;
             }
 
             if (GUI.Button(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 80, 180, 40), "Non"))
@@ -56,6 +59,9 @@ public class at : MonoBehaviour
                 GameObject.Find("Main Camera").GetComponent<rotationVertical>().enabled = true;
 
                 demande_save = false;
+                Time.fixedDeltaTime = 0.02f;
+                Screen.showCursor = false;
+                Screen.lockCursor = true;
             }
 
         }
@@ -104,7 +110,7 @@ public class at : MonoBehaviour
         if (PlayerPrefs.GetInt("exp_ini") != 0)
             info.exp_initiale = PlayerPrefs.GetInt("exp_ini");
         else
-            info.exp_initiale = 100;
+            info.exp_initiale = 0;
         if (PlayerPrefs.GetInt("exp_max") != 0)
             info.exp_maximale = PlayerPrefs.GetInt("exp_max");
         else

@@ -47,6 +47,9 @@ public class inventory : MonoBehaviour {
 				objectViewName = "";
 			}
 		}
+		else {
+			objectViewName = "";
+		}
 	}
 
 	public void OnGUI () {

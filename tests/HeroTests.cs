@@ -56,9 +56,9 @@ public class HeroTests
 		var hero = Game.Get<Personnage>("heros");
 		Game.Play("t", "");
 		Assert.Equal(90, hero.vie_initiale);
-		hero.exp_initiale = 180;
+		hero.exp_initiale = 80;
 		Game.Play("y", "");
-		Assert.Equal((0, 300, 140, 3), (hero.exp_initiale, hero.exp_maximale, hero.vie_maximale, hero.lvl));
+		Assert.Equal((0, 200, 120, 2), (hero.exp_initiale, hero.exp_maximale, hero.vie_maximale, hero.lvl));
 		Game.Play("m", "");
 		Assert.False(Game.Get<Camera>("Minimap").enabled);
 		hero.vie_initiale = 0;
@@ -109,7 +109,7 @@ public class HeroTests
 		Game.Start("niveau1");
 		Game.Play("");
 		var hero = Game.Get<Personnage>("heros");
-		Assert.Equal((100, 0, 108.7878f, 93.29047f), (hero.vie_initiale, hero.keys, Hero.position.x, Hero.position.z));
+		Assert.Equal((100, 0, 1, 108.7878f, 93.29047f), (hero.vie_initiale, hero.keys, hero.lvl, Hero.position.x, Hero.position.z));
 		Game.Play("30", "t", "10 w", "k");
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Screen.showCursor);
@@ -117,8 +117,10 @@ public class HeroTests
 		Game.Play("click Non");
 		Assert.False(File.Exists(PlayerPrefs.path));
 		Assert.True(Game.Get<rotationHorizontal>("Main Camera").enabled);
+		Assert.Equal((0.02f, false), (Time.fixedDeltaTime, Screen.showCursor));
 		Game.Play("", "k", "click Oui");
 		Assert.Contains("A ta place j'aurais pas sauvegardé..", Engine.screen);
+		Assert.Equal((0.02f, false), (Time.fixedDeltaTime, Screen.showCursor));
 		var saved = Hero.position;
 		Program.Start("niveau1");
 		Game.Play("");
