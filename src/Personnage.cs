@@ -66,7 +66,7 @@ public class Personnage : MonoBehaviour
 			
 		// One bullet per click, spawned at the posCanon pose; needs the gun (MineArme).
 		if(Input.GetMouseButtonDown(0) && MineArme){
-				Transform newBullet = (Transform) Instantiate(bullet, posCanon.transform.position, posCanon.transform.rotation);
+				Instantiate(bullet, posCanon.transform.position, posCanon.transform.rotation);
 			}
 			
 		// Both flags are already true here, since only the axe pickup sets UseAxe; the

@@ -23,7 +23,7 @@ public class Porte : MonoBehaviour
 	
 	public virtual IEnumerator porte ()
 	{
-		if (can_turn == (true))
+		if (can_turn == true)
 		{
 				// -2*15 gives -30 degrees per second around Y, scaled by frame time.
 				this.transform.Rotate(0,-2*Time.deltaTime*15,0);

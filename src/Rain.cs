@@ -5,7 +5,7 @@ public class Rain : MonoBehaviour
 {
 	public GameObject camDrops;
 	public GameObject partTarget;
-	public object tmp;
+	public GameObject tmp;
 
 	// Use this for initialization
 	public virtual void  Start ()
@@ -20,7 +20,7 @@ public class Rain : MonoBehaviour
 	public virtual void  OnTriggerExit (Collider Col)
 	{
 		if(Col.name == "heros")
-			UnityEngine.Object.Destroy((UnityEngine.Object) tmp);
+			Destroy(tmp);
 	}
 	public virtual void  Main (){}
 }

@@ -9,13 +9,12 @@ public class RayCastTree : MonoBehaviour
 	// Update is called once per frame
 	public virtual void  Update ()
 	{
-		bool Testd = true;
 		Ray ray = new Ray(cam.position, cam.forward);
 		RaycastHit mhit;
 		// The ray goes at most 10 units along the camera's forward axis.
 		if(Physics.Raycast(ray, out mhit, 10))
 		{
-			if(mhit.collider.gameObject.tag=="Tree" && Personnage.UseAxe==Testd)
+			if(mhit.collider.gameObject.tag=="Tree" && Personnage.UseAxe==true)
 			{
 				// The controller comes from the object found by the hit tree's name, so tree names
 				// are expected to be unique.

@@ -22,8 +22,8 @@ public class animHache : MonoBehaviour {
 		if(!anim["HitHache"].enabled) HacheHitted = false;
 	}
 	
-	public IEnumerator WaitOklm(object sec){
-	yield return new WaitForSeconds((float)sec);
+	public IEnumerator WaitOklm(float sec){
+	yield return new WaitForSeconds(sec);
 	}
 	
 }

@@ -28,10 +28,9 @@ public class at : MonoBehaviour
     }
     public void OnGUI() {
 
-        bool yes = true;
         // While the prompt is open, time and physics steps are frozen, the cursor is freed and
         // both look scripts are disabled, all repeated on every OnGUI call.
-        if (demande_save == yes) {
+        if (demande_save == true) {
             GUI.Box(new Rect(Screen.width / 2 - 300, Screen.height - 100, 600, 30), "Tu veux sauvegarder ? Mytho");
             Time.timeScale = 0f;
             Time.fixedDeltaTime = 0f;
@@ -67,16 +66,15 @@ public class at : MonoBehaviour
         }
         // Each OnGUI call starts another coroutine while this stays true; the earliest one clears
         // it about 3 seconds after saving.
-        if (saved == yes) {
+        if (saved == true) {
             GUI.Box(new Rect(Screen.width / 2 - 300, Screen.height - 100, 600, 30), "A ta place j'aurais pas sauvegardé..");
             StartCoroutine(WaitSave(3));
         }
 
     }
 
-    public IEnumerator WaitSave(object sec) {
-        // sec arrives as an object and is converted, so 3 becomes 3f.
-        yield return new WaitForSeconds(Convert.ToSingle(sec));
+    public IEnumerator WaitSave(float sec) {
+        yield return new WaitForSeconds(sec);
         saved = false;
     }
     public void save() {

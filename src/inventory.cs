@@ -56,7 +56,7 @@ public class inventory : MonoBehaviour {
 		GUI.skin = MenuSkin;
 		// An empty name means nothing destructible is in view.
 		if(objectViewName != ""){
-			GUI.Label(new Rect(Screen.width/2-75, Screen.height/2-30, 150, 30), ""+objectViewName+"");
+			GUI.Label(new Rect(Screen.width/2-75, Screen.height/2-30, 150, 30), objectViewName);
 		}
 	}
 }
