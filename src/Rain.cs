@@ -5,7 +5,7 @@ public class Rain : MonoBehaviour
 {
 	public GameObject camDrops;
 	public GameObject partTarget;
-	public GameObject tmp;
+	public GameObject drops;
 
 	// Use this for initialization
 	public virtual void  Start ()
@@ -15,12 +15,12 @@ public class Rain : MonoBehaviour
 	{
 		// Matches the entering object's name, so only "heros" triggers the rain.
 		if(Col.name == "heros")
-			tmp=(GameObject) Instantiate(camDrops, partTarget.transform.position, partTarget.transform.rotation);
+			drops=(GameObject) Instantiate(camDrops, partTarget.transform.position, partTarget.transform.rotation);
 	}
 	public virtual void  OnTriggerExit (Collider Col)
 	{
 		if(Col.name == "heros")
-			Destroy(tmp);
+			Destroy(drops);
 	}
 	public virtual void  Main (){}
 }
